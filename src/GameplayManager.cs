@@ -420,7 +420,7 @@ public class GameplayManager : MonoBehaviour {					// Variables:
 			if(allObj[i].ingNeedForCreate[0] == slot[0].name || allObj[i].ingNeedForCreate[1] == slot[0].name){ //Verif for the slot 1
 				slotBool[0] = true;
 			}
-			if(allObj[i].ingNeedForCreate[0] == slot[1].name || allObj[i].ingNeedForCreate[1] == slot[1].name){ //Verif for the slot 2
+			if((allObj[i].ingNeedForCreate[0] == slot[1].name && allObj[i].ingNeedForCreate[1] == slot[0].name) || (allObj[i].ingNeedForCreate[1] == slot[1].name && allObj[i].ingNeedForCreate[0] == slot[0].name)){ //Verif for the slot 2 avec l'autre ingredient
 				slotBool[1] = true;
 			}	
 

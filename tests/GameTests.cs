@@ -68,6 +68,8 @@ public class GameTests {
 		s = Run("press Start", "click Swap_To_Ingerdient_A", "click Fer", "click Swap_To_Alchemy_I", "click Chaudron", "press Eau", "press Fer", "press Cook");
 		Assert.Contains("Lose: vous avez cree Cendre", s);
 		Assert.DoesNotContain("Lose:", Program.Do("press OK"));
+		s = Run("press Start", "click Swap_To_Ingerdient_A", "click Eau", "click Swap_To_Alchemy_I", "click Chaudron", "press Eau", "press Eau", "press Cook");
+		Assert.Contains("Lose: vous avez cree Cendre", s);			// Eau + Eau n'est pas Eau + Graine
 	}
 
 	[Fact]
