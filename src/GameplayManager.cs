@@ -69,10 +69,10 @@ public class GameplayManager : MonoBehaviour {					// Variables:
 			btnInvList.Add(tempObj);									// Ajout a la liste des boutons inv active
 
 			tempObj.transform.parent = panelInventory.transform;		// On met le bouton en enfant du panel et on lui donne sa position
-			GameObject earTextChild = tempObj.transform.Find("Text").gameObject;	// On cherche l'enfant : text
-			GameObject earImageChild = tempObj.transform.Find("Image").gameObject;	// On cherche l'enfant : image
-			earTextChild.GetComponent<Text>().text = listObjInInventory[i].name;	// On on active le text avec le nom de l'objet
-			earImageChild.GetComponent<Image>().sprite = listObjInInventory[i].spriteObj;	// On change la source du sprite pour avoir le bon icon
+			GameObject textChild = tempObj.transform.Find("Text").gameObject;	// On cherche l'enfant : text
+			GameObject imageChild = tempObj.transform.Find("Image").gameObject;	// On cherche l'enfant : image
+			textChild.GetComponent<Text>().text = listObjInInventory[i].name;	// On on active le text avec le nom de l'objet
+			imageChild.GetComponent<Image>().sprite = listObjInInventory[i].spriteObj;	// On change la source du sprite pour avoir le bon icon
 			tempObj.transform.localPosition = new Vector3(25,100-i*offsetBtnInv,0);	// On defini la position en fonction de l'offset
 
 			tempObj.GetComponent<Button>().onClick.AddListener(() => ClickBtnInventory (j, tempObj)); // On defini la clique sur le boutton avec l'identiter
@@ -182,10 +182,10 @@ public class GameplayManager : MonoBehaviour {					// Variables:
 					int i = listObjInInventory.Count-1;
 					
 					tempObj.transform.parent = panelInventory.transform;			// On le met en enfant du panel
-					GameObject earTextChild = tempObj.transform.Find("Text").gameObject; //On find les enfants
-					GameObject earImageChild = tempObj.transform.Find("Image").gameObject;
-					earTextChild.GetComponent<Text>().text = listObjInInventory[i].name;
-					earImageChild.GetComponent<Image>().sprite = listObjInInventory[i].spriteObj;
+					GameObject textChild = tempObj.transform.Find("Text").gameObject; //On find les enfants
+					GameObject imageChild = tempObj.transform.Find("Image").gameObject;
+					textChild.GetComponent<Text>().text = listObjInInventory[i].name;
+					imageChild.GetComponent<Image>().sprite = listObjInInventory[i].spriteObj;
 					tempObj.transform.localPosition = new Vector3(25,100-i*offsetBtnInv,0);
 					
 					tempObj.GetComponent<Button>().onClick.AddListener(() => ClickBtnInventory (i, tempObj)); // On rajoute le button a la liste de click
@@ -204,10 +204,10 @@ public class GameplayManager : MonoBehaviour {					// Variables:
 					int i = listObjInInventory.Count-1;
 					
 					tempObj.transform.parent = panelInventory.transform;			// On le met en enfant du panel
-					GameObject earTextChild = tempObj.transform.Find("Text").gameObject; //On find les enfants
-					GameObject earImageChild = tempObj.transform.Find("Image").gameObject;
-					earTextChild.GetComponent<Text>().text = listObjInInventory[i].name;
-					earImageChild.GetComponent<Image>().sprite = listObjInInventory[i].spriteObj;
+					GameObject textChild = tempObj.transform.Find("Text").gameObject; //On find les enfants
+					GameObject imageChild = tempObj.transform.Find("Image").gameObject;
+					textChild.GetComponent<Text>().text = listObjInInventory[i].name;
+					imageChild.GetComponent<Image>().sprite = listObjInInventory[i].spriteObj;
 					tempObj.transform.localPosition = new Vector3(25,100-i*offsetBtnInv,0);
 					
 					tempObj.GetComponent<Button>().onClick.AddListener(() => ClickBtnInventory (i, tempObj)); // On rajoute le button a la liste de click
@@ -226,10 +226,10 @@ public class GameplayManager : MonoBehaviour {					// Variables:
 					int i = listObjInInventory.Count-1;
 					
 					tempObj.transform.parent = panelInventory.transform;			// On le met en enfant du panel
-					GameObject earTextChild = tempObj.transform.Find("Text").gameObject; //On find les enfants
-					GameObject earImageChild = tempObj.transform.Find("Image").gameObject;
-					earTextChild.GetComponent<Text>().text = listObjInInventory[i].name;
-					earImageChild.GetComponent<Image>().sprite = listObjInInventory[i].spriteObj;
+					GameObject textChild = tempObj.transform.Find("Text").gameObject; //On find les enfants
+					GameObject imageChild = tempObj.transform.Find("Image").gameObject;
+					textChild.GetComponent<Text>().text = listObjInInventory[i].name;
+					imageChild.GetComponent<Image>().sprite = listObjInInventory[i].spriteObj;
 					tempObj.transform.localPosition = new Vector3(25,100-i*offsetBtnInv,0);
 					
 					tempObj.GetComponent<Button>().onClick.AddListener(() => ClickBtnInventory (i, tempObj)); // On rajoute le button a la liste de click
@@ -247,10 +247,10 @@ public class GameplayManager : MonoBehaviour {					// Variables:
 					int i = listObjInInventory.Count-1;
 					
 					tempObj.transform.parent = panelInventory.transform;			// On le met en enfant du panel
-					GameObject earTextChild = tempObj.transform.Find("Text").gameObject; //On find les enfants
-					GameObject earImageChild = tempObj.transform.Find("Image").gameObject;
-					earTextChild.GetComponent<Text>().text = listObjInInventory[i].name;
-					earImageChild.GetComponent<Image>().sprite = listObjInInventory[i].spriteObj;
+					GameObject textChild = tempObj.transform.Find("Text").gameObject; //On find les enfants
+					GameObject imageChild = tempObj.transform.Find("Image").gameObject;
+					textChild.GetComponent<Text>().text = listObjInInventory[i].name;
+					imageChild.GetComponent<Image>().sprite = listObjInInventory[i].spriteObj;
 					tempObj.transform.localPosition = new Vector3(25,100-i*offsetBtnInv,0);
 					
 					tempObj.GetComponent<Button>().onClick.AddListener(() => ClickBtnInventory (i, tempObj)); // On rajoute le button a la liste de click
@@ -269,10 +269,10 @@ public class GameplayManager : MonoBehaviour {					// Variables:
 					int i = listObjInInventory.Count-1;
 					
 					tempObj.transform.parent = panelInventory.transform;			// On le met en enfant du panel
-					GameObject earTextChild = tempObj.transform.Find("Text").gameObject; //On find les enfants
-					GameObject earImageChild = tempObj.transform.Find("Image").gameObject;
-					earTextChild.GetComponent<Text>().text = listObjInInventory[i].name;
-					earImageChild.GetComponent<Image>().sprite = listObjInInventory[i].spriteObj;
+					GameObject textChild = tempObj.transform.Find("Text").gameObject; //On find les enfants
+					GameObject imageChild = tempObj.transform.Find("Image").gameObject;
+					textChild.GetComponent<Text>().text = listObjInInventory[i].name;
+					imageChild.GetComponent<Image>().sprite = listObjInInventory[i].spriteObj;
 					tempObj.transform.localPosition = new Vector3(25,100-i*offsetBtnInv,0);
 					
 					tempObj.GetComponent<Button>().onClick.AddListener(() => ClickBtnInventory (i, tempObj)); // On rajoute le button a la liste de click
@@ -291,10 +291,10 @@ public class GameplayManager : MonoBehaviour {					// Variables:
 					int i = listObjInInventory.Count-1;
 					
 					tempObj.transform.parent = panelInventory.transform;			// On le met en enfant du panel
-					GameObject earTextChild = tempObj.transform.Find("Text").gameObject; //On find les enfants
-					GameObject earImageChild = tempObj.transform.Find("Image").gameObject;
-					earTextChild.GetComponent<Text>().text = listObjInInventory[i].name;
-					earImageChild.GetComponent<Image>().sprite = listObjInInventory[i].spriteObj;
+					GameObject textChild = tempObj.transform.Find("Text").gameObject; //On find les enfants
+					GameObject imageChild = tempObj.transform.Find("Image").gameObject;
+					textChild.GetComponent<Text>().text = listObjInInventory[i].name;
+					imageChild.GetComponent<Image>().sprite = listObjInInventory[i].spriteObj;
 					tempObj.transform.localPosition = new Vector3(25,100-i*offsetBtnInv,0);
 					
 					tempObj.GetComponent<Button>().onClick.AddListener(() => ClickBtnInventory (i, tempObj)); // On rajoute le button a la liste de click
@@ -313,10 +313,10 @@ public class GameplayManager : MonoBehaviour {					// Variables:
 					int i = listObjInInventory.Count-1;
 					
 					tempObj.transform.parent = panelInventory.transform;			// On le met en enfant du panel
-					GameObject earTextChild = tempObj.transform.Find("Text").gameObject; //On find les enfants
-					GameObject earImageChild = tempObj.transform.Find("Image").gameObject;
-					earTextChild.GetComponent<Text>().text = listObjInInventory[i].name;
-					earImageChild.GetComponent<Image>().sprite = listObjInInventory[i].spriteObj;
+					GameObject textChild = tempObj.transform.Find("Text").gameObject; //On find les enfants
+					GameObject imageChild = tempObj.transform.Find("Image").gameObject;
+					textChild.GetComponent<Text>().text = listObjInInventory[i].name;
+					imageChild.GetComponent<Image>().sprite = listObjInInventory[i].spriteObj;
 					tempObj.transform.localPosition = new Vector3(25,100-i*offsetBtnInv,0);
 					
 					tempObj.GetComponent<Button>().onClick.AddListener(() => ClickBtnInventory (i, tempObj)); // On rajoute le button a la liste de click
@@ -399,10 +399,10 @@ public class GameplayManager : MonoBehaviour {					// Variables:
 			btnInvList.Add(tempObj);
 
 			tempObj.transform.parent = panelInventory.transform;					// On configure l'obj
-			GameObject earTextChild = tempObj.transform.Find("Text").gameObject;
-			GameObject earImageChild = tempObj.transform.Find("Image").gameObject;
-			earTextChild.GetComponent<Text>().text = listObjInInventory[i].name;
-			earImageChild.GetComponent<Image>().sprite = listObjInInventory[i].spriteObj;
+			GameObject textChild = tempObj.transform.Find("Text").gameObject;
+			GameObject imageChild = tempObj.transform.Find("Image").gameObject;
+			textChild.GetComponent<Text>().text = listObjInInventory[i].name;
+			imageChild.GetComponent<Image>().sprite = listObjInInventory[i].spriteObj;
 			tempObj.transform.localPosition = new Vector3(25,100-i*offsetBtnInv,0);
 			
 			tempObj.GetComponent<Button>().onClick.AddListener(() => ClickBtnInventory (j, tempObj)); // On defini le button comme ligue d'emition
@@ -441,10 +441,10 @@ public class GameplayManager : MonoBehaviour {					// Variables:
 				int n = listObjInInventory.Count -1;
 
 				tempObj.transform.parent = panelInventory.transform;		// On le configue
-				GameObject earTextChild = tempObj.transform.Find("Text").gameObject;
-				GameObject earImageChild = tempObj.transform.Find("Image").gameObject;
-				earTextChild.GetComponent<Text>().text = listObjInInventory[n].name;
-				earImageChild.GetComponent<Image>().sprite = listObjInInventory[n].spriteObj;
+				GameObject textChild = tempObj.transform.Find("Text").gameObject;
+				GameObject imageChild = tempObj.transform.Find("Image").gameObject;
+				textChild.GetComponent<Text>().text = listObjInInventory[n].name;
+				imageChild.GetComponent<Image>().sprite = listObjInInventory[n].spriteObj;
 				tempObj.transform.localPosition = new Vector3(25,100-n*offsetBtnInv,0);
 				
 				tempObj.GetComponent<Button>().onClick.AddListener(() => ClickBtnInventory (n, tempObj));
@@ -475,10 +475,10 @@ public class GameplayManager : MonoBehaviour {					// Variables:
 			GameObject tempObj = Instantiate(btnInvDefault, btnInvDefault.transform.position, Quaternion.identity) as GameObject; // On instantie l'objet
 			int n = listObjInInventory.Count -1;
 			tempObj.transform.parent = panelInventory.transform;			// On configure l'objet
-			GameObject earTextChild = tempObj.transform.Find("Text").gameObject;
-			GameObject earImageChild = tempObj.transform.Find("Image").gameObject;
-			earTextChild.GetComponent<Text>().text = listObjInInventory[n].name;
-			earImageChild.GetComponent<Image>().sprite = listObjInInventory[n].spriteObj;
+			GameObject textChild = tempObj.transform.Find("Text").gameObject;
+			GameObject imageChild = tempObj.transform.Find("Image").gameObject;
+			textChild.GetComponent<Text>().text = listObjInInventory[n].name;
+			imageChild.GetComponent<Image>().sprite = listObjInInventory[n].spriteObj;
 			tempObj.transform.localPosition = new Vector3(25,100-n*offsetBtnInv,0);
 			
 			tempObj.GetComponent<Button>().onClick.AddListener(() => ClickBtnInventory (n, tempObj));
