@@ -1,4 +1,4 @@
-// The jobs of the game played through the example's scene with the commands a player types; the scene is global, so one test at a time
+// Each part of the game played through the example's scene with the commands a player types; the scene is global, so one test at a time
 using System;
 using System.IO;
 using UnityEngine;
